@@ -23,13 +23,11 @@ public class scRo : MonoBehaviour {
 			m_CurrentWaypointIndex = m_CurrentWaypointIndex + 1;
 		}
 		
-		agent.SetDestination(wayPoints[m_CurrentWaypointIndex].position);
-		
-		// Wraps after the last index has been targeted for one frame, so the last waypoint is
-		// never actually reached.
-		if(m_CurrentWaypointIndex == wayPoints.Count - 1) {
+		if(m_CurrentWaypointIndex == wayPoints.Count) {
 			m_CurrentWaypointIndex = 0;
 		}
+		
+		agent.SetDestination(wayPoints[m_CurrentWaypointIndex].position);
 		
 	}
 }

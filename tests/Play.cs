@@ -23,6 +23,7 @@ public class Play : IDisposable
 		Engine.online = true;
 		Engine.quitRequested = false;
 		Billing.Store.answerPaid = false;
+		Input.SetAxis("Vertical", 0);
 		game = new Game();
 	}
 
@@ -35,6 +36,15 @@ public class Play : IDisposable
 		foreach (var line in commands.Split('\n')) game.Run(line);
 		return lines.GetRange(from, lines.Count - from);
 	}
+
+	/// <summary>The player walks into a zone, presses T, waits and walks out.</summary>
+	public List<string> Talk(string zone, float seconds) => Do($"enter {zone}\nkey T\nwait {seconds}\nexit {zone}");
+
+	/// <summary>A first story through its first-run panels.</summary>
+	public void NewStory() => Do("click scMenu.BtnStroyGame\nclick scMenu.buttpftTxt\nclick scMenu.buttpftTxt2\n" +
+		"click scMenu.buttpftLanguage\nclick scMenu.buttpftGraphic\nwait 6");
+
+	public int Count(string line) => lines.FindAll(l => l == line).Count;
 
 	public void Restart() => game = new Game();
 

@@ -18,6 +18,7 @@ namespace UnityEngine
 			{
 				Engine.Stop(c => c.owner.gameObject == go);
 				Engine.objects.Remove(go);
+				go.active = false;
 				Engine.Report("destroyed " + go.name);
 			}
 			if (obj is Component c) c.gameObject.components.Remove(c);
@@ -27,7 +28,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		bool active = true;
+		internal bool active = true;
 
 		public GameObject(string name)
 		{

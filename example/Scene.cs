@@ -33,7 +33,7 @@ public class Scene
 	/// <summary>What the story or the menu reveals later starts hidden.</summary>
 	static readonly Regex hiddenAtStart = new Regex(@"^scMenu\.(panel|Panel|pft|txt|imgL|titrText|Bag$|OnlineMap)" +
 		@"|^scPlayer\.(naame|houseEndTrig|demoDanceTrig|hasan|pirSit|pirDancing|car2|baybay|jam|cantDoo|panelSayad|buttStalking|cam(?!Main|Menu))" +
-		@"|^scBag\.(B|hide|tirUp|jakOpen|pichGrandCar|tirOut|tirOK)");
+		@"|^scBag\.(?!usePlace|tirDn|tirGari)");
 
 	public readonly Dictionary<string, MonoBehaviour> scripts = new Dictionary<string, MonoBehaviour>();
 	public readonly Dictionary<string, GameObject> zones = new Dictionary<string, GameObject>();
@@ -79,7 +79,12 @@ public class Scene
 		if (field.GetValue(script) != null) return;
 		var key = script.GetType().Name + "." + field.Name;
 		if (scripts.TryGetValue(type.Name, out var other)) field.SetValue(script, other);
-		else if (type == typeof(GameObject)) field.SetValue(script, Object(key, field.Name));
+		else if (type == typeof(GameObject))
+		{
+			var go = Object(key, field.Name);
+			if (hiddenAtStart.IsMatch(key)) go.SetActive(false);
+			field.SetValue(script, go);
+		}
 		else if (type == typeof(Transform)) field.SetValue(script, Place(Object(key, field.Name)).transform);
 		else if (typeof(Component).IsAssignableFrom(type))
 		{
@@ -91,10 +96,7 @@ public class Scene
 
 	GameObject Object(string key, string name)
 	{
-		if (playerFields.Contains(key)) return player;
-		var go = zoneFields.Contains(key) ? zones[name] : new GameObject(name);
-		if (hiddenAtStart.IsMatch(key)) go.SetActive(false);
-		return go;
+		return playerFields.Contains(key) ? player : zoneFields.Contains(key) ? zones[name] : new GameObject(name);
 	}
 
 	/// <summary>Each point the scripts move the player to stands apart from the others.</summary>

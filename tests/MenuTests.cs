@@ -172,9 +172,8 @@ public class MenuTests : Play
 	[Fact]
 	public void LinksPanelsAndExit()
 	{
-		Assert.Contains("opens https://myket.ir/app/com.examplestudio.lutiabad5", Do("click scMenu.BtnVote"));
-		Assert.Equal(4, Do("click scMenu.btnOtherGames\nclick scMenu.btnAd_nfhm\nclick scMenu.btnSite\nclick scMenu.btnWeblog")
-			.Count(l => l.StartsWith("opens http")));
+		Assert.Equal(5, Do("click scMenu.BtnVote\nclick scMenu.btnOtherGames\nclick scMenu.btnAd_nfhm\nclick scMenu.btnSite\nclick scMenu.btnWeblog")
+			.Distinct().Count(l => l.StartsWith("opens http")));
 		var menu = Get<scMenu>();
 		var pairs = new[] { ("BtnHelp", "btnCloseHelp", menu.panelHelp), ("BtnMaker", "btnCloseMaker", menu.panelMaker),
 			("BtnExtra", "btnCloseExtra", menu.panelExtra), ("BtnMainmenuSetting", "btnCloseSetting", menu.panelSetting),

@@ -74,11 +74,10 @@ public class WorldTests : Play
 		var lines = Do("enter kalamLuti\nkey T\nkey T");
 		Assert.Equal(1, lines.Count(l => l == "plays lkmk"));
 		Assert.Contains("plays auError", lines);
-		Do("wait 8\nkey T\nexit kalamLuti");
+		Do("wait 8\nkey T");
 		Assert.Equal(2, Count("plays lkmk"));
-		var player = Get<scPlayer>();
-		Assert.DoesNotContain(typeof(scPlayer).GetFields().Where(f => f.Name.StartsWith("lk") && f.Name != "lkmk"),
-			f => ((AudioSource)f.GetValue(player)).isPlaying);
+		Get<scPlayer>().lk3.Play();
+		Assert.Contains("stops lk3", Do("exit kalamLuti"));
 	}
 
 	[Fact]

@@ -362,7 +362,7 @@ public class scPlayer : MonoBehaviour
         }
         // Step and run sounds are kept mutually exclusive. Starting one stops the other, and the
         // isPlaying checks stop the clip from restarting every frame.
-        if(Anim.GetBool("isWalk") && Anim.GetBool("isRun")==false && !auStep.isPlaying)
+        if(Anim.GetBool("isWalk") && Anim.GetBool("isRun")==false && !auStep.isPlaying && _fps.Jumping == false)
         {
             auStep.Play();
             if (auRun.isPlaying)
@@ -370,7 +370,7 @@ public class scPlayer : MonoBehaviour
                 auRun.Stop();
             }
         }
-        if (Anim.GetBool("isWalkb") && Anim.GetBool("isRun") == false && !auStep.isPlaying)
+        if (Anim.GetBool("isWalkb") && Anim.GetBool("isRun") == false && !auStep.isPlaying && _fps.Jumping == false)
         {
             auStep.Play();
             if (auRun.isPlaying)
@@ -378,7 +378,7 @@ public class scPlayer : MonoBehaviour
                 auRun.Stop();
             }
         }
-        if (Anim.GetBool("isRun")  && !auRun.isPlaying)
+        if (Anim.GetBool("isRun")  && !auRun.isPlaying && _fps.Jumping == false)
         {
             auRun.Play();
             if (auStep.isPlaying)

@@ -168,5 +168,9 @@ public class WorldTests : Play
 		Assert.True(player.camFace.activeSelf);
 		Do("release 3");
 		Assert.False(player.camFace.activeSelf);
+
+		Do("axis Vertical 1\nhold LeftShift");
+		var air = Do("key Space\nwait 1").Where(l => l.EndsWith("auRun") || l.EndsWith("auStep"));
+		Assert.Equal(new[] { "stops auRun", "plays auRun" }, air);
 	}
 }

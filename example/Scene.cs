@@ -23,21 +23,30 @@ public class Scene
 		["scUpfalake"] = "usePlaceFalake", ["scTrigNameTake"] = "naame", ["scTrigMap"] = "map",
 		["scTriglkp"] = "kalamLuti", ["scTrigSec"] = "scTrigSec", ["scCamWallTest"] = "scCamWallTest" };
 
-	/// <summary>Fields that hold the zone itself: the scripts show and hide it.</summary>
+	/// <summary>Fields that hold the zone itself: the scripts show and hide it. Each pickup is the zone it is taken in.</summary>
 	static readonly string[] zoneFields = { "scPlayer.naame", "scPlayer.houseEndTrig", "scPlayer.demoDanceTrig",
 		"scSave.OBtrigStartVoice", "scBag.usePlaceKalon", "scBag.usePlaceFalake", "scBag.usePlaceGas",
-		"scBag.usePlaceBluk", "scBag.usePlaceJak", "scBag.usePlaceBattery", "scBag.tirGari" };
+		"scBag.usePlaceBluk", "scBag.usePlaceJak", "scBag.usePlaceBattery", "scBag.tirGari",
+		"scPlayer.kalon1", "scPlayer.achar", "scPlayer.falake", "scPlayer.kalon2", "scPlayer.bluk", "scPlayer.jak", "scPlayer.battery" };
+
+	/// <summary>The pickups whose zones scFrontTest reads under another name.</summary>
+	static readonly Dictionary<string, string> zoneOf = new Dictionary<string, string> {
+		["scPlayer.kalon1"] = "kalon", ["scPlayer.bluk"] = "Bluk", ["scPlayer.battery"] = "boxBk" };
 
 	static readonly string[] playerFields = { "scPlayer.fps", "scPlayer._fps", "scGateTrig.player", "scTrigPlayerStartVoice.player" };
+
+	/// <summary>The one menu camera, under its name in each script.</summary>
+	static readonly string[] menuCameraFields = { "scMenu.camMain", "scPlayer.camMenu" };
 
 	/// <summary>What the story or the menu reveals later starts hidden.</summary>
 	static readonly Regex hiddenAtStart = new Regex(@"^scMenu\.(panel|Panel|pft|txt|imgL|titrText|Bag$|OnlineMap)" +
 		@"|^scPlayer\.(naame|houseEndTrig|demoDanceTrig|hasan|pirSit|pirDancing|car2|baybay|jam|cantDoo|panelSayad|buttStalking|cam(?!Main|Menu))" +
-		@"|^scBag\.(?!usePlace|tirDn|tirGari)");
+		@"|^scBag\.(?!usePlace|tirDn|tirGari)|^scCamWallTest\.Ncam$");
 
 	public readonly Dictionary<string, MonoBehaviour> scripts = new Dictionary<string, MonoBehaviour>();
 	public readonly Dictionary<string, GameObject> zones = new Dictionary<string, GameObject>();
 	public readonly GameObject player;
+	readonly GameObject menuCamera;
 	int places;
 
 	public Scene()
@@ -48,6 +57,7 @@ public class Scene
 		player = new GameObject("RigidBodyFPSController");
 		player.AddComponent<Collider>();
 		player.AddComponent<UnityStandardAssets.Characters.FirstPerson.RigidbodyFirstPersonController>();
+		menuCamera = new GameObject("camMain");
 		foreach (var name in zoneNames)
 		{
 			zones[name] = new GameObject(name);
@@ -96,7 +106,8 @@ public class Scene
 
 	GameObject Object(string key, string name)
 	{
-		return playerFields.Contains(key) ? player : zoneFields.Contains(key) ? zones[name] : new GameObject(name);
+		if (menuCameraFields.Contains(key)) return menuCamera;
+		return playerFields.Contains(key) ? player : zoneFields.Contains(key) ? zones[zoneOf.GetValueOrDefault(key, name)] : new GameObject(name);
 	}
 
 	/// <summary>Each point the scripts move the player to stands apart from the others.</summary>

@@ -94,13 +94,14 @@ public class StoryTests : Play
 		Talk("kalon", 4);
 		Assert.True(player.kalon1.activeSelf);
 		player.hasanTalk = 1;
-		Talk("kalon", 4);
+		Do("enter kalon\nkey T");
 		Assert.False(player.kalon1.activeSelf);
 		Assert.Equal(1, Get<scBag>().takeKalonmpty);
 		Assert.Equal(1, Get<scSave>().SVkalonmpty);
 		Get<scBag>().takeKalonmpty = 0;
-		Talk("kalon", 4);
+		Do("key T\nexit kalon");
 		Assert.Equal(0, Get<scBag>().takeKalonmpty);
+		Assert.Throws<System.ArgumentException>(() => Do("enter kalon"));
 
 		player.auElectric.Play();
 		var lines = Talk("boxBk", 4);
@@ -108,6 +109,13 @@ public class StoryTests : Play
 		Assert.False(player.light1.activeSelf || player.light2.activeSelf || player.light3.activeSelf);
 		Assert.Contains("stops auElectric", lines);
 		Assert.Equal(1, Get<scBag>().takeBattery);
+
+		Get<scSave>().saveGame();
+		Restart();
+		Get<scSave>().loadGame();
+		Do("wait 1");
+		Assert.Throws<System.ArgumentException>(() => Do("enter kalon"));
+		Assert.Throws<System.ArgumentException>(() => Do("enter boxBk"));
 	}
 
 	[Fact]
@@ -140,7 +148,7 @@ public class StoryTests : Play
 		Assert.Equal(1, Get<scPlayer>().pirTalk);
 		Assert.False(Get<scSave>().OBtrigStartVoice.activeSelf);
 		Do("key 1\nclick scMenu.BtnGoMainMenu");
-		Assert.True(Get<scMenu>().panelMainMenu.activeSelf);
+		Assert.True(Get<scMenu>().panelMainMenu.activeSelf && Get<scMenu>().camMain.activeSelf);
 		Assert.Equal(Get<scOnline>().playerHomeTrig.position, game.scene.player.transform.position);
 	}
 

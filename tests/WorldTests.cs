@@ -99,8 +99,7 @@ public class WorldTests : Play
 	public void CameraWallIntroVoiceAndLutiEvents()
 	{
 		var wall = Get<scCamWallTest>();
-		Do("enter scCamWallTest");
-		Assert.True(wall.Ncam.activeSelf);
+		Assert.Contains("shown Ncam", Do("enter scCamWallTest"));
 		Assert.False(wall.Pcam.activeSelf);
 		Do("exit scCamWallTest");
 		Assert.True(wall.Pcam.activeSelf);

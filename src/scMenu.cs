@@ -732,7 +732,7 @@ public class scMenu : MonoBehaviour
 	{
 		panelLoading.SetActive (true);
 		StartCoroutine (imgloadend ());
-	int a = Random.Range (0, 12);
+	int a = Random.Range (1, 12);
 		if (a == 1) {
 			hideallimgl ();
 			imgL1.SetActive (true);

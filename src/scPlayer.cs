@@ -530,23 +530,24 @@ public class scPlayer : MonoBehaviour
     /// <summary>
     /// Called on each T press. Every branch is tested in turn against the state at the moment of
     /// the press. The progress counters (pirTalk, babaTalk and the rest) are only advanced at the
-    /// end of each coroutine, not here. The story order is pir, then baba, then pir with the naame,
-    /// then farman, then halva, then hasan, and hasan again once the car has its battery, gos and
-    /// tire.
+    /// end of each coroutine, not here, so a story conversation starts only while movement is free;
+    /// else a second press during it would start it again. The story order is pir, then baba, then pir
+    /// with the naame, then farman, then halva, then hasan, and hasan again once the car has its
+    /// battery, gos and tire.
     /// </summary>
     public void talk()
     {        
-        if (ft.trigNumber == 1 && pirTalk == 0)
+        if (ft.trigNumber == 1 && pirTalk == 0 && !_fps.stopMove)
         {
             StartCoroutine(timer1());
         }
         // This second pir conversation needs the naame in the bag. timer3 resets takeNaame to 0
         // when it ends, so the item is used up.
-        if (ft.trigNumber == 1 && babaTalk == 1 && pirTalk == 1 && _scBag.takeNaame == 1)
+        if (ft.trigNumber == 1 && babaTalk == 1 && pirTalk == 1 && _scBag.takeNaame == 1 && !_fps.stopMove)
         {
             StartCoroutine(timer3());
         }
-        if (ft.trigNumber == 2 && pirTalk == 1 && babaTalk == 0)
+        if (ft.trigNumber == 2 && pirTalk == 1 && babaTalk == 0 && !_fps.stopMove)
         {
             StartCoroutine(timer2());
         }
@@ -561,7 +562,7 @@ public class scPlayer : MonoBehaviour
             // playing on one press.
             StartCoroutine(peopleTimer());
         }
-        if (ft.trigNumber == 3 && pirTalk == 2 && farmanTalk == 0)
+        if (ft.trigNumber == 3 && pirTalk == 2 && farmanTalk == 0 && !_fps.stopMove)
         {
             StartCoroutine(timer4());
         }
@@ -578,7 +579,7 @@ public class scPlayer : MonoBehaviour
             StartCoroutine(timer4f());
             StartCoroutine(peopleTimer());
         }
-        if (ft.trigNumber == 4 && farmanTalk == 1 && halvaTalk == 0)
+        if (ft.trigNumber == 4 && farmanTalk == 1 && halvaTalk == 0 && !_fps.stopMove)
         {
             StartCoroutine(timer5());
         }
@@ -593,17 +594,17 @@ public class scPlayer : MonoBehaviour
             StartCoroutine(peopleTimer());
         }
 
-        if (ft.trigNumber == 5 && halvaTalk == 1 && hasanTalk == 0)
+        if (ft.trigNumber == 5 && halvaTalk == 1 && hasanTalk == 0 && !_fps.stopMove)
         {
             StartCoroutine(timer6());
         }
         // All three car parts must be fitted, as well as the first hasan talk. timer7 then sets
         // hasanTalk to 2, which closes this branch and every pickup that needs hasanTalk == 1.
-        if (ft.trigNumber == 5 && _scBag.carHasBattery && _scBag.carHasGos && _scBag.carHasTire && hasanTalk == 1)
+        if (ft.trigNumber == 5 && _scBag.carHasBattery && _scBag.carHasGos && _scBag.carHasTire && hasanTalk == 1 && !_fps.stopMove)
         {
             StartCoroutine(timer7());
         }
-        if (ft.trigNumber == 6)
+        if (ft.trigNumber == 6 && !_fps.stopMove)
         {
             StartCoroutine(timer8());
         }
@@ -1449,37 +1450,37 @@ public class scPlayer : MonoBehaviour
 
     public void sayadTalk1()
     {
-        StartCoroutine(timer81());
+        StartCoroutine("timer81");
     }
 
     public void sayadTalk2()
     {
-        StartCoroutine(timer82());
+        StartCoroutine("timer82");
     }
 
     public void sayadTalk3()
     {
-        StartCoroutine(timer83());
+        StartCoroutine("timer83");
     }
 
     public void sayadTalk4()
     {
-        StartCoroutine(timer84());
+        StartCoroutine("timer84");
     }
 
     public void sayadTalk5()
     {
-        StartCoroutine(timer85());
+        StartCoroutine("timer85");
     }
 
     public void sayadTalk6()
     {
-        StartCoroutine(timer86());
+        StartCoroutine("timer86");
     }
 
     public void sayadTalk7()
     {
-        StartCoroutine(timer87());
+        StartCoroutine("timer87");
     }
 
     IEnumerator timer81()
@@ -1689,13 +1690,13 @@ public class scPlayer : MonoBehaviour
     /// </summary>
     public void StopSayad()
     {
-        StopCoroutine(timer81());
-        StopCoroutine(timer82());
-        StopCoroutine(timer83());
-        StopCoroutine(timer84());
-        StopCoroutine(timer85());
-        StopCoroutine(timer86());
-        StopCoroutine(timer87());
+        StopCoroutine("timer81");
+        StopCoroutine("timer82");
+        StopCoroutine("timer83");
+        StopCoroutine("timer84");
+        StopCoroutine("timer85");
+        StopCoroutine("timer86");
+        StopCoroutine("timer87");
         animStopTalk();
         camMainActive();
         panelSayad.SetActive(false);
@@ -1727,13 +1728,13 @@ public class scPlayer : MonoBehaviour
     public void StopStalking()
     {
         buttStalking.SetActive(false);
-        StopCoroutine(timer81());
-        StopCoroutine(timer82());
-        StopCoroutine(timer83());
-        StopCoroutine(timer84());
-        StopCoroutine(timer85());
-        StopCoroutine(timer86());
-        StopCoroutine(timer87());
+        StopCoroutine("timer81");
+        StopCoroutine("timer82");
+        StopCoroutine("timer83");
+        StopCoroutine("timer84");
+        StopCoroutine("timer85");
+        StopCoroutine("timer86");
+        StopCoroutine("timer87");
         animStopTalk();
         auS1.Stop();
         auS2.Stop();

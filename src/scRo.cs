@@ -18,8 +18,9 @@ public class scRo : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Advances only once the agent counts as arrived at the current target.
-		if(agent.remainingDistance <= agent.stoppingDistance) {
+		// Advances only once the agent counts as arrived at the current target; while its path is
+		// pending, remainingDistance is stale.
+		if(!agent.pathPending && agent.remainingDistance <= agent.stoppingDistance) {
 			m_CurrentWaypointIndex = m_CurrentWaypointIndex + 1;
 		}
 		

@@ -60,6 +60,7 @@ public class StoryTests : Play
 		Assert.True(Get<scPlayer>().camTalk.activeSelf);
 		Assert.Contains("plays auaP1", Do("wait 4"));
 		Assert.True(Get<scPlayer>().camPir.activeSelf);
+		Assert.DoesNotContain("plays auaT2", Do("key T"));
 	}
 
 	[Fact]

@@ -135,6 +135,9 @@ public class WorldTests : Play
 		Assert.Contains("stops auS8", Do("click scPlayer.StopStalking"));
 		Assert.True(player.panelSayad.activeSelf);
 		Assert.False(player.buttStalking.activeSelf);
+		Do("click scPlayer.sayadTalk4\nwait 230");
+		Assert.False(player.panelSayad.activeSelf);
+		Do("click scPlayer.StopStalking");
 		Do("click scPlayer.sayadTalk2\nwait 5\nclick scPlayer.StopSayad");
 		Assert.False(player.panelSayad.activeSelf || player._fps.stopMove);
 		Assert.True(player.camMain.activeSelf);

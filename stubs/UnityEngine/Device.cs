@@ -91,26 +91,34 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.AI
 {
-	/// <summary>Walks its transform straight toward the destination at speed; there is no mesh.</summary>
+	/// <summary>
+	/// Walks its transform straight toward the destination at speed; there is no mesh. A destination's
+	/// path is pending until the agent's next Update, and until then remainingDistance keeps its last
+	/// value (0 before any path).
+	/// </summary>
 	public class NavMeshAgent : Behaviour
 	{
 		public float speed = 3.5f;
 		public float stoppingDistance;
+		public bool pathPending { get; private set; }
+		public float remainingDistance { get; private set; }
 		Vector3? destination;
-
-		public float remainingDistance => destination is Vector3 d ? Vector3.Distance(transform.position, d) : 0f;
 
 		public bool SetDestination(Vector3 target)
 		{
 			destination = target;
+			pathPending = true;
 			return true;
 		}
 
 		void Update()
 		{
-			if (!(destination is Vector3 d) || remainingDistance == 0f) return;
-			transform.position = Vector3.MoveTowards(transform.position, d, speed * Engine.frameTime);
-			if (remainingDistance == 0f) Engine.Report($"{name} reaches {d}");
+			if (!(destination is Vector3 d)) return;
+			pathPending = false;
+			var from = transform.position;
+			transform.position = Vector3.MoveTowards(from, d, speed * Engine.frameTime);
+			remainingDistance = Vector3.Distance(transform.position, d);
+			if (remainingDistance == 0f && Vector3.Distance(from, d) > 0f) Engine.Report($"{name} reaches {d}");
 		}
 	}
 }

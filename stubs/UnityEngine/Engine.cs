@@ -94,9 +94,9 @@ namespace UnityEngine
 			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 		}
 
-		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
+		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string name = null)
 		{
-			var c = new Coroutine { owner = owner, routine = routine };
+			var c = new Coroutine { owner = owner, routine = routine, name = name };
 			coroutines.Add(c);
 			Step(c);
 			return c;
@@ -119,6 +119,7 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
+		internal string name;
 		internal double resumeAt;
 	}
 

@@ -3,6 +3,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -78,6 +79,10 @@ namespace UnityEngine
 		/// <summary>Runs the routine up to its first yield at once; the engine resumes it later.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.Start(this, routine);
 		public void StopCoroutine(IEnumerator routine) => Engine.Stop(c => c.routine == routine);
+		/// <summary>The string forms name the routine's method, public or not; the stop ends every one of that name.</summary>
+		public Coroutine StartCoroutine(string methodName) => Engine.Start(this, (IEnumerator)GetType()
+			.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null), methodName);
+		public void StopCoroutine(string methodName) => Engine.Stop(c => c.owner == this && c.name == methodName);
 	}
 
 	public class Transform : Component

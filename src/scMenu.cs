@@ -209,7 +209,7 @@ public class scMenu : MonoBehaviour
     }
     public void BtnGoMainMenu()
     {
-        _scOnline.	_scPlayer.fps.transform.position = new Vector3(_scOnline.playerHomeTrig.position.x, _scOnline.playerHomeTrig.position.y , _scOnline.playerHomeTrig.position.z); ;
+        _scOnline._scPlayer.fps.transform.position = _scOnline.playerHomeTrig.position;
         panelMainMenu.SetActive(true);
         _scOnline._scPlayer.camMenu.SetActive(true);
         Panelpause.SetActive(false);

@@ -681,14 +681,14 @@ public class scPlayer : MonoBehaviour
             auLader.Play();
             // The player is moved at once, and the ladder animation plays under camLader while
             // movement is locked.
-            fps.transform.position = new Vector3(pointLadertop.position.x, pointLadertop.position.y, pointLadertop.position.z);
+            fps.transform.position = pointLadertop.position;
         }
 
         if (ft.trigNumber == 20)
         {
             animladerDn();
             auLader.Play();
-            fps.transform.position = new Vector3(pointLaderdn.position.x, pointLaderdn.position.y, pointLaderdn.position.z);
+            fps.transform.position = pointLaderdn.position;
         }
 
         if (ft.trigNumber == 22 && hasanTalk == 1 && once6)
@@ -1429,7 +1429,7 @@ public class scPlayer : MonoBehaviour
     /// </summary>
     public IEnumerator timer8()
     {
-        fps.transform.position = new Vector3(pointSayadHome.position.x, pointSayadHome.position.y, pointSayadHome.position.z);
+        fps.transform.position = pointSayadHome.position;
         startWait();
         // This starts a gesture loop that never ends on its own (see sayadTalkAnimManag).
         StartCoroutine(sayadTalkAnimManag());

@@ -70,8 +70,6 @@ public class scSave : MonoBehaviour {
 	public GameObject buttBuyFull;
 	public GameObject buttBuyWlh;
 
-    private string toname;
-
 	/// <summary>
 	/// Settings load is delayed 1.5 seconds while name, rewards and purchases load straight away.
 	/// </summary>
@@ -513,8 +511,7 @@ public class scSave : MonoBehaviour {
 
     public void saveYourName()
     {
-        toname=_scMenu.txtYourName.text;
-        PlayerPrefs.SetString("SvYourName", toname);
+        PlayerPrefs.SetString("SvYourName", _scMenu.txtYourName.text);
     }
 	/// <summary>
 	/// The same stored name fills both text fields and the online player name.
